@@ -85,7 +85,7 @@ namespace JungleTimer
             foreach (SettingsProperty s in Properties.Settings.Default.Properties)
             {
                 // --- save in properties
-                s.DefaultValue = ((TextBox)FindControl(s.Name)).Text;
+                Properties.Settings.Default[s.Name] = ((TextBox)FindControl(s.Name)).Text;
 
                 // --- save in .ini file
                 init.Write("Monster", s.Name, ((TextBox)FindControl(s.Name)).Text);
