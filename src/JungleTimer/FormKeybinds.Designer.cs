@@ -65,12 +65,12 @@ namespace JungleTimer
             {
                 foreach (SettingsProperty s2 in Properties.Settings.Default.Properties)
                 {
-                    if (((TextBox)FindControl(s1.Name)).Text.Equals(((TextBox)FindControl(s2.Name)).Text))
+                    if (s1 != s2 && ((TextBox)FindControl(s1.Name)).Text.Equals(((TextBox)FindControl(s2.Name)).Text))
                         return true;
                 }
             }
 
-            return true;
+            return false;
         }
 
         // --- cancel
@@ -120,8 +120,8 @@ namespace JungleTimer
                     // --- if key is empty
                     if (key.Equals("") || key.Equals(null))
                     {
-                        // --- create default
-                        CreateDefault();
+                        // --- its default (saved below)
+                        ((TextBox)FindControl(s.Name)).Text = s.DefaultValue.ToString();
                     }
 
                     else
@@ -183,6 +183,7 @@ namespace JungleTimer
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormKeybinds));
             this.PNL_Container = new System.Windows.Forms.Panel();
             this.BTN_Cancel = new JungleTimer.CustomUI.button();
@@ -213,7 +214,7 @@ namespace JungleTimer
             this.LBL_Neutral_Baron = new System.Windows.Forms.Label();
             this.LBL_Neutral = new System.Windows.Forms.Label();
             this.LBL_Summoners_Rift = new System.Windows.Forms.Label();
-            this.keyHook = new MouseKeyboardActivityMonitor.Controls.MouseKeyEventProvider();
+            this.keyHook = new MouseKeyboardActivityMonitor.Controls.MouseKeyEventProvider(this.components);
             this.LBL_Note = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
             this.PNL_Container.SuspendLayout();

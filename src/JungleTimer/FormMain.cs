@@ -45,9 +45,6 @@ namespace JungleTimer
 
             CMB_Map.SelectedIndex = 0;
 
-            // --- the hook goes with the window
-            components.Add(keyHook);
-
             // --- cursor
             this.Cursor = CustomUI.cursor.normalCursor;
 
@@ -70,7 +67,8 @@ namespace JungleTimer
         private void BTN_Keybinds_Click(object sender, EventArgs e)
         {
             keyHook.Enabled = false;
-            new FormKeybinds().ShowDialog(this);
+            using (FormKeybinds dialog = new FormKeybinds())
+                dialog.ShowDialog(this);
             keyHook.Enabled = true;
         }
 
@@ -156,7 +154,7 @@ namespace JungleTimer
             this.PNL_Timers = new System.Windows.Forms.FlowLayoutPanel();
             this.BTN_Keybinds = new JungleTimer.CustomUI.button();
             this.TMR_Countdown = new System.Windows.Forms.Timer(this.components);
-            this.keyHook = new MouseKeyboardActivityMonitor.Controls.MouseKeyEventProvider();
+            this.keyHook = new MouseKeyboardActivityMonitor.Controls.MouseKeyEventProvider(this.components);
             this.SuspendLayout();
             // 
             // CMB_Map

@@ -22,15 +22,16 @@ namespace JungleTimer.Tests
             using (FormKeybinds form = new FormKeybinds())
                 Assert.Equal("F9", Find(form, "SR_Ward").Text);
 
-            // --- an empty value: the defaults back
+            // --- an empty value: its default, the other keys kept
             init.Write("Monster", "SR_Ward", "");
             init.Write("Monster", "TT_Red", "F8");
             using (FormKeybinds form = new FormKeybinds())
             {
                 Assert.Equal("NumPad3", Find(form, "SR_Ward").Text);
-                Assert.Equal("NumPad2", Find(form, "TT_Red").Text);
+                Assert.Equal("F8", Find(form, "TT_Red").Text);
             }
-            Assert.Equal("NumPad2", init.Read("Monster", "TT_Red"));
+            Assert.Equal("NumPad3", init.Read("Monster", "SR_Ward"));
+            Assert.Equal("F8", init.Read("Monster", "TT_Red"));
         }
 
         [Fact]

@@ -24,6 +24,11 @@ namespace MouseKeyboardActivityMonitor.Controls
 
 		public event KeyEventHandler KeyDown;
 
+		public MouseKeyEventProvider(IContainer container)
+		{
+			container.Add(this);
+		}
+
 		public bool Enabled
 		{
 			get { return enabled; }
