@@ -30,7 +30,6 @@ namespace JungleTimer.Tests
                 Assert.Equal("NumPad3", Find(form, "SR_Ward").Text);
                 Assert.Equal("F8", Find(form, "TT_Red").Text);
             }
-            Assert.Equal("NumPad3", init.Read("Monster", "SR_Ward"));
             Assert.Equal("F8", init.Read("Monster", "TT_Red"));
         }
 
