@@ -216,14 +216,14 @@ namespace JungleTimer
             this.LBL_Summoners_Rift = new System.Windows.Forms.Label();
             this.keyHook = new MouseKeyboardActivityMonitor.Controls.MouseKeyEventProvider(this.components);
             this.LBL_Note = new System.Windows.Forms.Label();
-            this.label1 = new System.Windows.Forms.Label();
+            this.LBL_Note2 = new System.Windows.Forms.Label();
             this.PNL_Container.SuspendLayout();
             this.SuspendLayout();
             // 
             // PNL_Container
             // 
             this.PNL_Container.BackColor = System.Drawing.Color.Transparent;
-            this.PNL_Container.Controls.Add(this.label1);
+            this.PNL_Container.Controls.Add(this.LBL_Note2);
             this.PNL_Container.Controls.Add(this.LBL_Note);
             this.PNL_Container.Controls.Add(this.BTN_Cancel);
             this.PNL_Container.Controls.Add(this.BTN_Save);
@@ -585,16 +585,16 @@ namespace JungleTimer
             this.LBL_Note.TabIndex = 39;
             this.LBL_Note.Text = "Note: don\'t choose same key on";
             // 
-            // label1
+            // LBL_Note2
             // 
-            this.label1.AutoSize = true;
-            this.label1.Font = new System.Drawing.Font("Trebuchet MS", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.label1.ForeColor = System.Drawing.Color.Maroon;
-            this.label1.Location = new System.Drawing.Point(61, 487);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(187, 18);
-            this.label1.TabIndex = 40;
-            this.label1.Text = "different keybinds in same map";
+            this.LBL_Note2.AutoSize = true;
+            this.LBL_Note2.Font = new System.Drawing.Font("Trebuchet MS", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.LBL_Note2.ForeColor = System.Drawing.Color.Maroon;
+            this.LBL_Note2.Location = new System.Drawing.Point(61, 487);
+            this.LBL_Note2.Name = "LBL_Note2";
+            this.LBL_Note2.Size = new System.Drawing.Size(187, 18);
+            this.LBL_Note2.TabIndex = 40;
+            this.LBL_Note2.Text = "different keybinds in same map";
             // 
             // FormKeybinds
             // 
@@ -646,7 +646,7 @@ namespace JungleTimer
         private CustomUI.button BTN_Save;
         private MouseKeyboardActivityMonitor.Controls.MouseKeyEventProvider keyHook;
         private Label LBL_Note;
-        private Label label1;
+        private Label LBL_Note2;
         #endregion
     }
 }
